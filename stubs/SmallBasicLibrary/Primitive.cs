@@ -28,9 +28,9 @@ namespace Microsoft.SmallBasic.Library
 
     public static implicit operator Primitive(string value) => new Primitive(value ?? "", 0, null);
 
-    private bool IsNumber => text == null ? items == null : double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out _);
+    private bool IsNumber => text == null ? items == null : TryReadNumber(text, out _);
 
-    internal double Number => text == null ? number : double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out double parsed) ? parsed : 0;
+    internal double Number => text == null ? number : TryReadNumber(text, out double parsed) ? parsed : 0;
 
     public override string ToString() => text ?? number.ToString(CultureInfo.InvariantCulture);
 
@@ -71,6 +71,9 @@ namespace Microsoft.SmallBasic.Library
     /// <summary>Numbers compare as numbers, anything else as text.</summary>
     private static int Compare(Primitive a, Primitive b) =>
       a.IsNumber && b.IsNumber ? a.Number.CompareTo(b.Number) : string.CompareOrdinal(a.ToString(), b.ToString());
+
+    private static bool TryReadNumber(string value, out double parsed) =>
+      double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out parsed);
 
     private static Primitive Truth(bool value) => value ? bool.TrueString : bool.FalseString;
   }
