@@ -152,7 +152,7 @@ internal sealed class _SmallBasicProgram
     nombreplaneta = Microsoft.SmallBasic.Library.Primitive.SetArrayValue("Neptuno", nombreplaneta, 8);
     infoplaneta = Microsoft.SmallBasic.Library.Primitive.SetArrayValue("Neptuno es el cuarto planeta en cuanto a tamaño y el octavo en cuanto a distancia al Sol. Siendo actualmente el último planeta del sistema solar ya que plutón fue degradado a la categoría de 'Planeta Enano'. Ggracias a la nueva categoría de plutón Neptuno ha adquirido gran importancia, ya que, todo cuerpo celeste mas allá de la órbita de este planeta se llama objeto transneptuniano o cuerpo celeste transneptuniano. La distancia media de Neptuno al Sol es de 4.500 millones de kilómetros. Cuando está cerca del sol se encuentra a unas 29 Unidades Astronómicas (Perihelio) y Cuando se aleja del sol se encuentra a 30.4 UA. Su diámetro ecuatorial es de aproximadamente 49.400 kilómetros, o sea, cerca de 3,8 veces el de la Tierra. Su volumen es aproximadamente 72 veces y su masa 17 veces la de la Tierra o 1,7 veces la del agua. Neptuno completa su órbita alrededor del Sol cada 165 años. Un día de Neptuno tiene 16 horas y 6,7 minutos.", infoplaneta, 8);
     // Visualiza todos los planetas en sus orbitas
-    for (i = 8; Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(i >= 1); i += (- 1))
+    for (i = 8; Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(i >= 1); i -= 1)
     {
       Microsoft.SmallBasic.Library.GraphicsWindow.PenColor = Microsoft.SmallBasic.Library.Primitive.GetArrayValue(colorplaneta, i);
       Microsoft.SmallBasic.Library.GraphicsWindow.PenWidth = 1;
@@ -173,7 +173,7 @@ internal sealed class _SmallBasicProgram
       Microsoft.SmallBasic.Library.Shapes.Move(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(star, i), Microsoft.SmallBasic.Library.Primitive.GetArrayValue(starx, i), Microsoft.SmallBasic.Library.Primitive.GetArrayValue(stary, i));
     }
     // pinta los planetas en orbita y guarda sus coordenadas en un array
-    for (i = 8; Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(i >= 0); i += (- 1))
+    for (i = 8; Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(i >= 0); i -= 1)
     {
       // Every planet starts at angle 270, straight above the Sun. This matches the starting
       // position computed below: a y offset of minus the orbit radius and no x offset.
