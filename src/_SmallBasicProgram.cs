@@ -333,8 +333,4 @@ internal sealed class _SmallBasicProgram
       Microsoft.SmallBasic.Library.Shapes.Animate(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(planeta, i), Microsoft.SmallBasic.Library.Primitive.GetArrayValue(planetax, i), Microsoft.SmallBasic.Library.Primitive.GetArrayValue(planetay, i), 100);
     }
   }
-
-  public _SmallBasicProgram()
-  {
-  }
 }
